@@ -1,7 +1,5 @@
 using DD;
 using DG.Tweening;
-using DG.Tweening.Plugins.Core.PathCore;
-using DG.Tweening.Plugins.Options;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,0 +1,5 @@
+public enum GameStates
+{
+    Empty,
+    Game
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TestPanel : MonoBehaviour
+{
+    public void Init()
+    {
+        gameObject.SetActive(false);
+    }
+}
