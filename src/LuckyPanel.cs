@@ -71,7 +71,7 @@ public class LuckyPanel : MonoBehaviour
             startTransform.localScale = Vector3.one;
         }
 
-        startTransform.DOScale(0.9f, 0.5f).SetEase(Ease.Flash, 2);
+        tw = startTransform.DOScale(0.9f, 0.5f).SetEase(Ease.Flash, 2);
 
         GamePool.Music_按钮(this);
 
