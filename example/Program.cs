@@ -17,11 +17,19 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] a = line.Trim().Split(' ');
+            if (a[0] == "wait")
+            {
+                EngineLoop.Run(float.Parse(a[1], CultureInfo.InvariantCulture));
+                continue;
+            }
+            GameObject go = a.Length > 1 ? EngineLoop.Find(a[1]) : null;
+            if (a.Length > 1 && go == null)
+            {
+                Console.WriteLine("{0}: not found", a[1]);
+                continue;
+            }
             switch (a[0])
             {
-                case "wait":
-                    EngineLoop.Run(float.Parse(a[1], CultureInfo.InvariantCulture));
-                    break;
                 case "touch":
                     EngineLoop.touch = true;
                     break;
@@ -29,13 +37,12 @@ public static class Program
                     EngineLoop.touch = false;
                     break;
                 case "click":
-                    EngineLoop.Find(a[1]).SendMessage(a[2]);
+                    go.SendMessage(a[2]);
                     break;
                 case "open":
-                    EngineLoop.Find(a[1]).SetActive(true);
+                    go.SetActive(true);
                     break;
                 case "show":
-                    GameObject go = EngineLoop.Find(a[1]);
                     Text text = go.GetComponent<Text>();
                     Console.WriteLine("{0}: {1}{2}", a[1], go.activeInHierarchy ? "active" : "inactive", text != null ? " \"" + text.text + "\"" : "");
                     break;
