@@ -6,6 +6,9 @@ namespace DD
 {
     public static class DDPool
     {
+        /// <summary>
+        /// The music playing, null when stopped.
+        /// </summary>
         public static string music;
         private static bool musicEnabled = true;
         private static bool audioEnabled = true;

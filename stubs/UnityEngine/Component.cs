@@ -45,11 +45,6 @@ namespace UnityEngine
             Step(r);
         }
 
-        public void StopAllCoroutines()
-        {
-            routines.Clear();
-        }
-
         private void Step(Routine r)
         {
             if (!r.body.MoveNext())
