@@ -83,7 +83,7 @@ public class GameInit : MonoBehaviour
         set
         {
             m_造成伤害 = value;
-            if (m_造成伤害 >= m_关卡目标 * 0.8f && Instance.curState == GameStates.Game && !openTest)
+            if (m_造成伤害 >= m_关卡目标 * 0.8 && Instance.curState == GameStates.Game && !openTest)
             {
                 openTest = true;
             }
