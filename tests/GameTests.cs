@@ -171,6 +171,10 @@ public class GameTests
         Transform slot1 = lucky.Text1.transform.parent;
         var init = GameInit.Instance;
         Click("LuckyPanel", "Func_点击抽奖");
+        Run(0.2f);
+        Click("LuckyPanel", "Func_点击抽奖");
+        Run(0.6f);
+        Assert.Equal(1, lucky.startTransform.localScale.x);
         RunUntil(() => init != GameInit.Instance);
 
         Text centre = slot1.localPosition.y == -30 ? lucky.Text1 : lucky.Text2;
