@@ -31,7 +31,7 @@ public class GamePool
         return GameInit.Instance.pool.Spawn("NewPrefabCoin");
     }
 
-    public static void DaltelioDespawn(Transform item)
+    public static void Despawn(Transform item)
     {
         GameInit.Instance.pool.Despawn(item);
     }

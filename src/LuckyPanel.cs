@@ -245,7 +245,7 @@ public class LuckyPanel : MonoBehaviour
             ).SetEase(Ease.InQuad).OnComplete(() =>
             {
                 // Despawn only if the coin is still active.
-                if (item.gameObject.activeSelf) GamePool.DaltelioDespawn(item);
+                if (item.gameObject.activeSelf) GamePool.Despawn(item);
 
                 GamePool.Music_金币(this);
             });
