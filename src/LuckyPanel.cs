@@ -51,7 +51,6 @@ public class LuckyPanel : MonoBehaviour
         root1.localScale = Vector3.zero;
         root2.localScale = Vector3.zero;
         root3.localScale = Vector3.zero;
-        float time = 0.5f;
         root1.DOScale(1, time);
         root2.DOScale(1, time);
         root3.DOScale(1, time);
