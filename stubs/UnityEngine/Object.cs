@@ -42,7 +42,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                Component copy = (Component)((Object)c).MemberwiseClone();
+                Component copy = (Component)c.MemberwiseClone();
                 copy.gameObject = clone;
                 MonoBehaviour behaviour = copy as MonoBehaviour;
                 if (behaviour != null)
